@@ -1,0 +1,52 @@
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class UIButtonView : ButtonView
+{
+    [SerializeField]
+    private Image image;
+
+    /// <summary>
+    /// When set, Unlock leaves the button untouched, so once locked it stays non-interactable.
+    /// </summary>
+    [SerializeField]
+    private bool lockInteractable;
+
+    public void Lock()
+    {
+        button.interactable = false;
+    }
+
+    public void Unlock()
+    {
+        if (!lockInteractable)
+        {
+            button.interactable = true;
+        }
+    }
+
+    public void SetColor(Color color, bool instantenous = false)
+    {
+        Color c = color;
+        // Only the hue changes, and the image keeps its current alpha.
+        c.a = image.color.a;
+
+        if (instantenous)
+        {
+            image.color = c;
+        }
+        else
+        {
+            image.DOColor(c, AnimationConstants.TRANSITION_DURATION);
+        }
+    }
+
+    public void InvertColor(Color color)
+    {
+        Color c = color;
+        c.a = image.color.a;
+        image.DOColor(c, AnimationConstants.INVERT_DURATION);
+    }
+}
