@@ -1,0 +1,4 @@
+public class CurrentGameplayInfo
+{
+    public int currentLevelID { get; set; }
+}
