@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the engine's part, and the map's: starts gameplay, ends the invert animation, presses the
-/// pixel given as "x y" (the centre when none is given), and prints what the game then holds.
+/// pixel given as "x y" (else the centre), and prints what the game then holds.
 /// </summary>
 public static class Program
 {

@@ -27,6 +27,8 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     [Inject]
     public StartGameplaySignal startGameplaySignal { get; set; }
 
+    private bool mLevelWon;
+
     public override void OnRegister()
     {
         startGameplaySignal.AddListener(OnStartGameplay);
@@ -56,7 +58,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     private void OnMenuButtonClicked(bool on)
     {
         view.covered = on;
-        view.enabled = on;
+        view.enabled = on || mLevelWon;
     }
 
     private void OnTouched(Vector2 position)
@@ -68,6 +70,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
         if (!view.covered)
         {
             touchPositionContainer.lastTouchPosition = position;
+            mLevelWon = false;
 
             // The touch point is stored before the level id advances and the orientation signal
             // fires.
@@ -87,6 +90,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     private void OnStartGameplay()
     {
         view.SetColor(colorConfigProvider.GetBackgroundColor());
+        mLevelWon = false;
 
         // If the menu is open when gameplay starts, taps stay on so the menu can still be closed.
         if (!view.covered)
@@ -99,6 +103,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     {
         // The panel accepts the next-level tap only after the win invert animation ends.
         view.enabled = true;
+        mLevelWon = true;
 
         view.SetColor(colorConfigProvider.GetBackgroundInvertedColor());
     }

@@ -72,11 +72,13 @@ public class TouchPanelView : View, IPointerDownHandler
         // The flash snaps to white at screenshotAlpha and fades to 0, cancelling any cover fade.
         image.DOKill();
 
+        var hue = image.color;
+        hue.a = 0;
         var color = Color.white;
         color.a = screenshotAlpha;
         image.color = color;
 
-        image.DOFade(0, AnimationConstants.SCREENSHOT_TRANSIT_DURATION).SetEase(Ease.InFlash);
+        image.DOFade(0, AnimationConstants.SCREENSHOT_TRANSIT_DURATION).SetEase(Ease.InFlash).OnComplete(() => image.color = hue);
     }
 
     private void Cover()

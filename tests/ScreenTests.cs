@@ -90,6 +90,9 @@ public class ScreenTests
         Engine.RunFrame(AnimationConstants.TRANSITION_DURATION);
         Assert.True(panel.raycastTarget);
         Assert.Equal(Hue(colors.GetBackgroundInvertedColor(), 0), panel.color);
+        Get<ShowHideMenuSignal>().Dispatch(true);
+        Engine.Press(new Vector2(0, 0));
+        Assert.True(panel.raycastTarget);
 
         Get<StartGameplaySignal>().Dispatch();
         Engine.RunFrame(AnimationConstants.TRANSITION_DURATION);
@@ -129,7 +132,7 @@ public class ScreenTests
         Get<ShowHideLogoSignal>().Dispatch(false);
         Assert.Equal(Hue(Color.white, 0.8f), panel.color);
         Engine.RunFrame(AnimationConstants.SCREENSHOT_TRANSIT_DURATION);
-        Assert.Equal(Hue(Color.white, 0), panel.color);
+        Assert.Equal(before, panel.color);
     }
 
     [Fact]
