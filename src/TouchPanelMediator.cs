@@ -44,9 +44,9 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     /// <summary>
     /// The white flash plays only when the signal carries false.
     /// </summary>
-    private void SimulateScreenshot(bool antiActivation)
+    private void SimulateScreenshot(bool show)
     {
-        if (!antiActivation)
+        if (!show)
         {
             view.SimulateScreenshot();
         }
