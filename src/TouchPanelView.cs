@@ -60,11 +60,10 @@ public class TouchPanelView : View, IPointerDownHandler
 
     public void SetColor(Color color)
     {
-        Color c = color;
         // Only the hue changes. The current alpha is kept so cover and flash fades are not undone.
-        c.a = image.color.a;
+        color.a = image.color.a;
 
-        image.DOColor(c, AnimationConstants.TRANSITION_DURATION).SetEase(Ease.InCubic);
+        image.DOColor(color, AnimationConstants.TRANSITION_DURATION).SetEase(Ease.InCubic);
     }
 
     public void SimulateScreenshot()

@@ -29,24 +29,22 @@ public class UIButtonView : ButtonView
 
     public void SetColor(Color color, bool instantenous = false)
     {
-        Color c = color;
         // Only the hue changes, and the image keeps its current alpha.
-        c.a = image.color.a;
+        color.a = image.color.a;
 
         if (instantenous)
         {
-            image.color = c;
+            image.color = color;
         }
         else
         {
-            image.DOColor(c, AnimationConstants.TRANSITION_DURATION);
+            image.DOColor(color, AnimationConstants.TRANSITION_DURATION);
         }
     }
 
     public void InvertColor(Color color)
     {
-        Color c = color;
-        c.a = image.color.a;
-        image.DOColor(c, AnimationConstants.INVERT_DURATION);
+        color.a = image.color.a;
+        image.DOColor(color, AnimationConstants.INVERT_DURATION);
     }
 }
