@@ -32,7 +32,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     public override void OnRegister()
     {
         startGameplaySignal.AddListener(OnStartGameplay);
-        animationInvertCompletedSignal.AddListener(OnAnimationInverComplete);
+        animationInvertCompletedSignal.AddListener(OnAnimationInvertComplete);
         menuSignal.AddListener(OnMenuButtonClicked);
         showHideLogoSignal.AddListener(SimulateScreenshot);
 
@@ -99,7 +99,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
         }
     }
 
-    private void OnAnimationInverComplete()
+    private void OnAnimationInvertComplete()
     {
         // The panel accepts the next-level tap only after the win invert animation ends.
         view.enabled = true;
@@ -111,7 +111,7 @@ public class TouchPanelMediator : BIMediator<TouchPanelView>
     public override void OnRemove()
     {
         startGameplaySignal.RemoveListener(OnStartGameplay);
-        animationInvertCompletedSignal.RemoveListener(OnAnimationInverComplete);
+        animationInvertCompletedSignal.RemoveListener(OnAnimationInvertComplete);
         menuSignal.RemoveListener(OnMenuButtonClicked);
         view.Touched -= OnTouched;
         showHideLogoSignal.RemoveListener(SimulateScreenshot);

@@ -27,12 +27,12 @@ public class UIButtonView : ButtonView
         }
     }
 
-    public void SetColor(Color color, bool instantenous = false)
+    public void SetColor(Color color, bool instantaneous = false)
     {
         // Only the hue changes, and the image keeps its current alpha.
         color.a = image.color.a;
 
-        if (instantenous)
+        if (instantaneous)
         {
             image.color = color;
         }
